@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class StartAppBackPlugin : MonoBehaviour {
+	
+	void Start () {
+		StartApp.StartAppWrapper.loadAd();
+	}
+	
+	void Update () {
+		if (Input.GetKeyUp(KeyCode.Escape))
+			if(!StartApp.StartAppWrapper.onBackPressed(gameObject.name)) {
+				this.exit();
+			}
+	}
+	
+	private void exit() {
+		Application.Quit();
+	}
+}
