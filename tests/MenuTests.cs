@@ -100,7 +100,7 @@ public class MenuTests : SceneTest
 	{
 		var one = LoadMenu<Levels> ("CoinLevel1");
 		var two = GameObject.Find ("CoinLevel2");
-		Assert.Equal ("1", one.GetComponentInChildren<Text> ().text);
+		Assert.Equal ("1", one.gameObject.GetComponentInChildren<Text> ().text);
 		Assert.Equal ("X", two.GetComponentInChildren<Text> ().text);
 		Assert.Equal (Color.red, two.GetComponent<Image> ().color);
 		Assert.False (two.GetComponent<Button> ().enabled);
