@@ -68,6 +68,8 @@ public class GameSettings : MonoBehaviour {
 	GameObject[] _coins;
 
 	int _leftCoinCount;
+
+	bool _gameOver;
 	
 	void Update () {
 		// Remaining coins are recounted by tag every frame.
@@ -81,8 +83,12 @@ public class GameSettings : MonoBehaviour {
 		else{
 			StartAppWrapper.removeBanner(StartAppWrapper.BannerPosition.BOTTOM);
 		}
+		// Once won or lost, the end message and its one reload stand.
+		if(_gameOver)
+			return;
 		// Timeout is checked first, so running out of time wins over collecting the last coin.
 		if(_gameTimeLeft <= 0){
+			_gameOver=true;
 			endGui.active = false;
 			endMessage.active = true;
 			endMessage.GetComponentInChildren<Text> ().text = "You Lose!";
@@ -92,6 +98,7 @@ public class GameSettings : MonoBehaviour {
 			
 		}
 		else if(_gameTimeLeft != 0 && _coins.Length == 0){
+			_gameOver=true;
 			endGui.active = false;
 			endMessage.active = true;
 			endMessage.GetComponentInChildren<Text> ().text = "Excellent!";

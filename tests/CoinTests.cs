@@ -42,6 +42,17 @@ public class CoinTests : SceneTest
 	}
 
 	[Fact]
+	public void WinningInTheLastSecondsStaysAWin ()
+	{
+		Host.Load ("NewWorld");
+		Frames (190);
+		foreach (var coin in GameObject.FindGameObjectsWithTag ("Coin"))
+			coin.SendMessage ("OnTriggerEnter");
+		Frames (25);
+		Assert.Equal ("Excellent!", EndMessage ().GetComponentInChildren<Text> ().text);
+	}
+
+	[Fact]
 	public void CoinTurnsThenIsGoneAfterItsSound ()
 	{
 		Host.Load ("NewWorld");
