@@ -5,7 +5,7 @@ public class RotateTarget : MonoBehaviour {
 	public Transform target;
 	public float speed;
 
-	GameObject temp;
+	GameObject nearestCoin;
 	
 	void Start () {
 		
@@ -13,21 +13,21 @@ public class RotateTarget : MonoBehaviour {
 	
 	void Update () {
 
-		GameObject[] GobjArray = GameObject.FindGameObjectsWithTag("Coin");
-		if (GobjArray.Length > 0){
+		GameObject[] coins = GameObject.FindGameObjectsWithTag("Coin");
+		if (coins.Length > 0){
 
 			// Larger than any expected distance, so the first coin becomes the nearest.
 			float dist = 999999;
 			
-			foreach (GameObject obj in GobjArray)
+			foreach (GameObject obj in coins)
 			{
 				float curDistance = Vector3.Distance(gameObject.transform.position, obj.transform.position);
 				if(dist > curDistance){
 					dist = curDistance;
-					temp = obj;
+					nearestCoin = obj;
 				}
 			}
-			Vector3 targetDir = temp.transform.position - transform.position;
+			Vector3 targetDir = nearestCoin.transform.position - transform.position;
 			float step = speed * Time.deltaTime;
 			Vector3 newDir = Vector3.RotateTowards(transform.forward, targetDir, step,0f);
 			Debug.DrawRay(transform.position,newDir, Color.red);
@@ -38,8 +38,7 @@ public class RotateTarget : MonoBehaviour {
 		}
 		else{
 			// With no coins left, moves the pointer far below the scene.
-			Vector3 tempRotation = new Vector3(0,-3000,0);
-			transform.position = tempRotation;
+			transform.position = new Vector3(0,-3000,0);
 		}
 	}
 }
