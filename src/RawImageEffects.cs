@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RawImageEffects : MonoBehaviour {
 
-	bool isEnd;
+	bool movingRight;
 	public float timeDelay=0.01f;
 	float timeLeft=0.01f;
 	// Use this for initialization
@@ -16,19 +16,19 @@ public class RawImageEffects : MonoBehaviour {
 		
 		// Counts down timeDelay, then flips direction, so the text shakes one unit left or right
 		// per frame.
-		if(timeLeft> 0)	{	timeLeft-=1*Time.deltaTime;	}
+		if(timeLeft> 0)	{	timeLeft-=Time.deltaTime;	}
 		else
 		{
 			timeLeft=timeDelay;
-			isEnd=!isEnd;
+			movingRight=!movingRight;
 		}
 		
 		
 		
-		Vector2 temp = (Vector2)GetComponent<UnityEngine.UI.Text>().transform.position;
+		Vector2 position = GetComponent<UnityEngine.UI.Text>().transform.position;
 		
-		if(isEnd)	{	temp.x+=1;	}else{	temp.x-=1;	}
-		GetComponent<UnityEngine.UI.Text>().transform.position=temp;
+		if(movingRight)	{	position.x+=1;	}else{	position.x-=1;	}
+		GetComponent<UnityEngine.UI.Text>().transform.position=position;
 
 	}
 }
