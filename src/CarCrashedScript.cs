@@ -16,7 +16,7 @@ public class CarCrashedScript : MonoBehaviour {
 
 	void OnCollisionEnter(Collision col)
 	{
-			Debug.LogError (string.Empty + col.gameObject.tag);
+			Debug.LogError (col.gameObject.tag);
 			if(col.gameObject.tag == "crashedItem")
 			{
 				// Looks up the controller only on a crashedItem hit; requires an object tagged

@@ -47,7 +47,7 @@ public class GameScript : MonoBehaviour {
 				min = (int)_levelTimeLeft / 60;
 				sec = (int)_levelTimeLeft % 60;
 				if (_levelTimeLeft > 0) {
-						_levelTimeLeft -= 1.0f * Time.deltaTime;
+						_levelTimeLeft -= Time.deltaTime;
 				} else {
 						_levelTimeLeft = 0;
 						GameOutOfTime ();

@@ -44,20 +44,20 @@ public class GameSettings : MonoBehaviour {
 		_gameCoinCount = _gameLevel*perLevelCoinCount;
 		_gameTimeLeft = _gameCoinCount*perLevelTime;
 		_checkPoints = GameObject.FindGameObjectsWithTag ("CheckPoint");
-		List<int> ints = new List<int>();
+		List<int> spawnIndices = new List<int>();
 		// Duplicate picks are dropped, so at most one coin spawns per checkpoint, possibly fewer
 		// than _gameCoinCount.
 		for (int i = 0; i <= _gameCoinCount-1; ++i)
 		{
 			var t = Random.Range(0,_checkPoints.Length);
-			if (!ints.Contains(t))
-				ints.Add(t);
+			if (!spawnIndices.Contains(t))
+				spawnIndices.Add(t);
 		}
 		
-		for (int i = 0; i <= ints.Count-1; i++)
+		for (int i = 0; i <= spawnIndices.Count-1; i++)
 		{
 
-			var t = ints[i];
+			var t = spawnIndices[i];
 			Instantiate(coin, _checkPoints[t].transform.position,_checkPoints[t].transform.rotation);
 
 		}
@@ -115,7 +115,7 @@ public class GameSettings : MonoBehaviour {
 	public GameObject endGui;
 	
 	void OnGUI(){
-		GUI.color = new Color32(255, 255, 255, (byte) 200);
+		GUI.color = new Color32(255, 255, 255, 200);
 		GUI.contentColor = Color.white;
 		
 		var timeLeft = "Time: "+_gameTimeLeft.ToString("0");
@@ -126,7 +126,7 @@ public class GameSettings : MonoBehaviour {
 		labelStyle.fontSize = fontSize;
 		// Integer fractions of the screen: at 1040 px wide the time box starts at 360, 173 wide,
 		// before the coin box at 560.
-		GUI.Box(new Rect((( Screen.width*9)/26),(Screen.height*12/14), (Screen.width/6), (Screen.height/12)), timeLeft.ToString());
+		GUI.Box(new Rect((( Screen.width*9)/26),(Screen.height*12/14), (Screen.width/6), (Screen.height/12)), timeLeft);
 		
 		var labelStyle2=GUI.skin.label;
 		fontSize = 16;
