@@ -17,11 +17,11 @@ public class LevelChooseMenu : MonoBehaviour
 		// Pads an older, shorter save to 40 entries, keeping its values and unlocking level 1.
 		if(array.Length < 40)
 		{
-			bool[] test = new bool[40];
-			test[0]=true;
-			for(int x=1;x<test.Length;x++)	{	test[x]=false;	}
-			for(int t=0;t<array.Length;t++)	{	test[t]=array[t];	}
-			PlayerPrefsX.SetBoolArray ("levelHold", test);
+			bool[] unlocked = new bool[40];
+			unlocked[0]=true;
+			for(int x=1;x<unlocked.Length;x++)	{	unlocked[x]=false;	}
+			for(int t=0;t<array.Length;t++)	{	unlocked[t]=array[t];	}
+			PlayerPrefsX.SetBoolArray ("levelHold", unlocked);
 			array=PlayerPrefsX.GetBoolArray ("levelHold", false,40);
 		}
 		if(array.Length>0)
@@ -36,10 +36,10 @@ public class LevelChooseMenu : MonoBehaviour
 		else
 		{
 			// Empty save: start fresh with only level 1 unlocked.
-			bool[] test = new bool[40];
-			test[0]=true;
-			for(int x=1;x<test.Length;x++)	{	test[x]=false;	}
-			PlayerPrefsX.SetBoolArray ("levelHold", test);
+			bool[] unlocked = new bool[40];
+			unlocked[0]=true;
+			for(int x=1;x<unlocked.Length;x++)	{	unlocked[x]=false;	}
+			PlayerPrefsX.SetBoolArray ("levelHold", unlocked);
 			array=PlayerPrefsX.GetBoolArray ("levelHold", false,40);
 		}
 	}
